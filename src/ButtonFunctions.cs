@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonFunctions : MonoBehaviour {
+
+    public void Exit()
+    {
+
+        Application.Quit();
+    }
+}
