@@ -36,12 +36,10 @@ public class LeanTween : MonoBehaviour
             driver = holder.AddComponent<LeanTween>();
             tweens.Clear();
         }
-        var tween = new LTDescr { target = target, axis = axis, from = Axis(target.transform.localScale, axis), to = to, duration = time };
+        var tween = new LTDescr { target = target, axis = axis, from = target.transform.localScale[axis], to = to, duration = time };
         tweens.Add(tween);
         return tween;
     }
-
-    static float Axis(Vector3 v, int axis) => axis == 0 ? v.x : axis == 1 ? v.y : v.z;
 
     void Update()
     {
@@ -52,9 +50,9 @@ public class LeanTween : MonoBehaviour
             float p = t.elapsed / t.duration;
             // Ping-pong goes out and back once per two durations, for ever; otherwise it stops at the end.
             p = t.pingPong ? 1 - Math.Abs(p % 2 - 1) : Math.Min(p, 1);
-            var s = t.target.transform.localScale;
-            float value = t.from + (t.to - t.from) * p;
-            t.target.transform.localScale = new Vector3(t.axis == 0 ? value : s.x, t.axis == 1 ? value : s.y, t.axis == 2 ? value : s.z);
+            var scale = t.target.transform.localScale;
+            scale[t.axis] = t.from + (t.to - t.from) * p;
+            t.target.transform.localScale = scale;
         }
         tweens.RemoveAll(t => !t.pingPong && t.elapsed >= t.duration);
     }
