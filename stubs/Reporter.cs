@@ -9,7 +9,15 @@ public class Reporter : MonoBehaviour
 
     void Awake()
     {
-        Application.logMessageReceived += lines.Add;
+        Application.logMessageReceived += Keep;
+    }
+
+    /// <summary>
+    /// A destroyed viewer stops listening at the next line.
+    /// </summary>
+    void Keep(string line)
+    {
+        if (this) lines.Add(line); else Application.logMessageReceived -= Keep;
     }
 
     public void OnGUIDraw()
