@@ -112,8 +112,8 @@ public class AdManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Static so MainMenu can poll it without a reference. It becomes true as soon as Show is
-    /// called, and false when no rewarded video is ready.
+    /// Static so MainMenu can poll it without a reference. It becomes true once the rewarded video
+    /// has been watched to the end, and false when no rewarded video is ready.
     /// </summary>
     public static bool reviveVideoWatched = false;
     public void ShowUnityRewardedAd()
@@ -123,7 +123,6 @@ public class AdManager : MonoBehaviour
             var options = new ShowOptions { resultCallback = HandleShowResult };
 
             Advertisement.Show("rewardedVideo", options);
-            reviveVideoWatched = true;
             Debug.LogError("ShowRewardedAd");
         }
         else
@@ -133,13 +132,14 @@ public class AdManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only logs the outcome; no state changes here.
+    /// Logs the outcome; only a video watched to the end counts as watched.
     /// </summary>
     private static void HandleShowResult(ShowResult result)
     {
         switch (result)
         {
             case ShowResult.Finished:
+                reviveVideoWatched = true;
                 Debug.Log("The ad was successfully shown.");
                 break;
             case ShowResult.Skipped:

@@ -98,13 +98,17 @@ public class FuelScript : MonoBehaviour {
 
 		PlayerPrefs.SetInt("GoToLvl",0);
 
-		FindObjectOfType<AdManager>().SendNot(TimeToFull);
+		// With the fuel already full there is nothing to come back for, so no reminder is sent.
+		if(TimeToFull > 0)
+		{
+			FindObjectOfType<AdManager>().SendNot(TimeToFull);
+		}
 	}
 
 	void OnApplicationPause(bool pauseStatus)
 	{
 		PlayerPrefs.SetInt("GoToLvl",0);
-		if(pauseStatus)
+		if(pauseStatus && TimeToFull > 0)
 		{
 			FindObjectOfType<AdManager>().SendNot(TimeToFull);
 		}

@@ -110,7 +110,7 @@ public class Levels : MonoBehaviour {
 			Timer = 100;
 			break;
 		case 5: 
-			Timer = 100;
+			Timer = 110;
 			break;
 		case 6: 
 			Timer = 130;
@@ -198,8 +198,10 @@ public class Levels : MonoBehaviour {
 		GameAnalytics.NewDesignEvent ("Level" + (PlayerPrefs.GetInt ("Level") + 1)+" : Failed");
 		}
 
-		if(LC)
+		// flag makes this block run once, though LC stays true until Dialog clears it.
+		if(LC && flag == 0)
 		{
+			flag = 1;
 			GamePlay.SetActive(false);
 			// CheckTimer makes sure full time minus remaining time (the elapsed time) is worked
 			// out only once, whether here or in Dialog.
@@ -251,7 +253,8 @@ public class Levels : MonoBehaviour {
 		}
 
 		// A revive needs both the button press and the rewarded ad reporting that it was watched.
-		// It restores the full time and clears LF so the countdown can resume.
+		// It restores the full time, the HUD and the player's freedom, and clears LF so the countdown
+		// can resume; the time taken is then worked out again from the restored time.
 		if(Revive && AdManager.reviveVideoWatched)
 		{
 			switch (PlayerPrefs.GetInt("Level"))
@@ -305,6 +308,10 @@ public class Levels : MonoBehaviour {
 			Timer = 320;
 			break;
 		}
+			TimeTaken = Timer;
+			CheckTimer = true;
+			GamePlay.SetActive(true);
+			GameObject.FindWithTag("Player").GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 			GODialog.SetActive(false);
 			Revive = false;
 			AdManager.reviveVideoWatched = false;

@@ -68,7 +68,7 @@ public class TranslateAPI : MonoBehaviour
         {
             translateToLanguage = "fr";
         }
-        else if (translateToLanguage == "Croatian")
+        else if (translateToLanguage == "Croatian" || translateToLanguage == "SerboCroatian")
         {
             translateToLanguage = "hr";
         }
@@ -211,7 +211,7 @@ public class TranslateAPI : MonoBehaviour
     private string ParseJSON(string rJSON)
     {
         char[] delimiterChars = { '{', ':', ',' };
-        string[] splitted = rJSON.Split(delimiterChars[0])[2].Split(delimiterChars[1])[1].Split(delimiterChars[2]);
+        string[] splitted = rJSON.Split(new[] { delimiterChars[0] }, 3)[2].Split(new[] { delimiterChars[1] }, 2)[1].Split(new[] { "\"" + delimiterChars[2] }, StringSplitOptions.None);
         string translation = splitted[0].Replace("\"",string.Empty);
 
         return translation;
@@ -234,7 +234,7 @@ public class TranslateAPI : MonoBehaviour
     {
         if(translateToLanguage != "en")
         {
-            text = text.Replace(" ", "%20");
+            text = Uri.EscapeDataString(text);
             text = EncodeUnicodeCharacters(text);
 
             url = "http://api.mymemory.translated.net/get?q=" + text + "&langpair=" + translateFromLanguage + "|" + translateToLanguage;
@@ -242,6 +242,7 @@ public class TranslateAPI : MonoBehaviour
             WWW www = new WWW(url);
             yield return www;
             string translation = DecodeEncodedUnicodeChars(www.text);
+            www.Dispose();
             Debug.Log(translation);
 
             if (translation.Length == 0)

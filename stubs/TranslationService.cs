@@ -1,8 +1,8 @@
 // Stand-in for the translation web service that TranslateAPI calls: a small HTTP service on
 // 127.0.0.1 that answers GET /get?q=TEXT&langpair=FROM|TO, as a server or as the proxy that
 // http_proxy names, with {"responseData":{"translatedText":"…","match":1}}, non-ASCII written as
-// \uXXXX. It translates word by word from a small English word list and leaves unknown words as
-// they are.
+// \uXXXX. It translates word by word from a small English word list and leaves unknown words and
+// the marks between words as they are.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 public class TranslationService
@@ -44,7 +45,7 @@ public class TranslationService
     public static string Translate(string text, string to)
     {
         int column = Array.IndexOf(Languages, to);
-        return string.Join(" ", text.Split(' ').Select(w => column >= 0 && Words.TryGetValue(w.ToLowerInvariant(), out var t) ? t[column] : w));
+        return Regex.Replace(text, @"\w+", w => column >= 0 && Words.TryGetValue(w.Value.ToLowerInvariant(), out var t) ? t[column] : w.Value);
     }
 
     async Task Serve()

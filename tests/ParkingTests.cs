@@ -160,6 +160,9 @@ public class ParkingTests
         Assert.Contains("notification in 1800 s", Game.Run("pause"));
         Assert.Contains("notification in 1800 s", Game.Run("quit"));
         Assert.True(DateTime.TryParse(PlayerPrefs.GetString("CloseTime"), out _));
+
+        Game.Start("parking");
+        Assert.DoesNotContain("notification", Game.Run("wait 0.1", "pause", "pause", "quit"));
     }
 
     [Theory]
@@ -213,7 +216,7 @@ public class ParkingTests
     [InlineData("click ButtonFunctions Exit")]
     public void P11_QuitButtonsQuitTheApplication(string click)
     {
-        Game.Start("parking");
+        Game.Start("parking", ("Fuel", 9));
         var output = Game.Run("wait 0.1", click, "show");
         Assert.Contains("Application quit", output);
         Assert.Contains("notification in", output);
@@ -257,7 +260,7 @@ public class ParkingTests
         var output = Game.Run("stay Arrow Finish 3", "wait 2.5");
         Assert.True(levels.LCDialog.activeSelf);
         Assert.Contains("sound complete on Levels", output);
-        Assert.Contains("Level" + (level + 1) + " : Completed", output);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "Level" + (level + 1) + " : Completed"));
         Assert.Equal(next, levels.nxtBtn.activeSelf);
         Assert.Equal(rate, levels.rateDialog.activeSelf);
     }
@@ -325,6 +328,11 @@ public class ParkingTests
         Assert.False(levels.GODialog.activeSelf);
         Assert.False(levels.LF);
         Assert.Equal("01:08", levels.TxtTimer.text);
+        Assert.True(levels.GamePlay.activeSelf);
+        Assert.Equal(RigidbodyConstraints.None, levels.Player.GetComponent<Rigidbody>().constraints);
+        Game.Run("wait 4", "stay Arrow Finish 3", "wait 2");
+        Assert.Equal("00:07", levels.TxtTimeTakenLC.text);
+        Assert.Equal(3, levels.Stars);
     }
 
     [Fact]

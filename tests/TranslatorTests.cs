@@ -50,8 +50,11 @@ public class TranslatorTests : IDisposable
             StartTranslator("de-DE", service.Port);
             Assert.Equal("Enter some English text:", GameObject.Find("Placeholder").GetComponent<Text>().text);
             Assert.Equal("hallo", Translation.text);
-            Game.Run("type TextInput Beautiful morning, water", "click Translation FetchTheTranslationFromAPI Beautiful morning water", "wait 0.1");
-            Assert.Equal("schön Morgen Wasser", Translation.text);
+            Game.Run("type TextInput Beautiful morning, water: hello", "click Translation FetchTheTranslationFromAPI Beautiful morning, water: hello", "wait 0.1");
+            Assert.Equal("schön Morgen, Wasser: hallo", Translation.text);
+
+            StartTranslator("hr-HR", service.Port);
+            Assert.Equal("bok", Translation.text);
         }
         finally
         {

@@ -80,13 +80,14 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// The languages that the scripts name, and Unknown.
+    /// The engine's names of the languages that the scripts name, and Unknown. As on the engine,
+    /// Croatian, Serbian and Bosnian are one language, SerboCroatian.
     /// </summary>
     public enum SystemLanguage
     {
-        Albanian, Arabic, Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, English, Finnish, French, German,
-        Greek, Hebrew, Hungarian, Indonesian, Italian, Japanese, Latvian, Mongolian, Polish, Portuguese, Russian, Serbian,
-        Slovenian, Spanish, Swedish, Turkish, Ukrainian, Unknown
+        Arabic, Belarusian, Bulgarian, Czech, Danish, Dutch, English, Finnish, French, German, Greek, Hebrew,
+        Hungarian, Indonesian, Italian, Japanese, Latvian, Polish, Portuguese, Russian, SerboCroatian, Slovenian,
+        Spanish, Swedish, Turkish, Ukrainian, Unknown
     }
 
     public static class Application
@@ -99,6 +100,7 @@ namespace UnityEngine
         public static int loadedLevel => Host.scene;
 
         public static SystemLanguage systemLanguage =>
+            CultureInfo.CurrentUICulture.TwoLetterISOLanguageName is "hr" or "sr" or "bs" ? SystemLanguage.SerboCroatian :
             Enum.TryParse(CultureInfo.GetCultureInfo(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).EnglishName, out SystemLanguage l) ? l : SystemLanguage.Unknown;
 
         public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
@@ -155,22 +157,27 @@ namespace UnityEngine
     /// A real HTTP GET through HttpClient, which honours http_proxy. It is done when made, so the
     /// coroutine that yields it goes on in the next frame; text is empty when the request fails.
     /// </summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         public readonly string text = "";
+        readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         public WWW(string url)
         {
             try
             {
-                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
-                    text = client.GetStringAsync(url).GetAwaiter().GetResult();
+                text = client.GetStringAsync(url).GetAwaiter().GetResult();
             }
             catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
             {
                 Console.WriteLine("WWW failed: " + e.Message);
             }
         }
+
+        /// <summary>
+        /// Releases the request's connection.
+        /// </summary>
+        public void Dispose() => client.Dispose();
     }
 
     /// <summary>
