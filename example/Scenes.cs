@@ -70,7 +70,7 @@ public static class Scenes
 
         var sound = new GameObject("SoundManager");
         sound.AddComponent<AudioSource>();
-        sound.AddComponent<SoungMang>();
+        sound.AddComponent<SoundManager>();
         var ads = new GameObject("AdManager").AddComponent<AdManager>();
         ads.BannerID = "test-banner";
         ads.InterstialID = "test-interstitial";

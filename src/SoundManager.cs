@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class SoungMang : MonoBehaviour
+public class SoundManager : MonoBehaviour
 {
-    static SoungMang _Instance;
+    static SoundManager _Instance;
 
     /// <summary>
     /// The first instance is kept and later copies are destroyed, so one survives scene loads.
