@@ -38,7 +38,7 @@ public class AdManager : MonoBehaviour
         // The second argument enables Unity Ads test mode.
         Advertisement.Initialize(UnityAdID, true);
 
-        RequestInitAd();
+        RequestInterstitial();
 
         // Caching ahead lets ShowChartboost display without a load delay.
         Chartboost.cacheInterstitial(CBLocation.Default);
@@ -54,14 +54,14 @@ public class AdManager : MonoBehaviour
         FindObjectOfType<MainMenu>().moreGamesPointer.SetActive(false);
     }
 
-    InterstitialAd Init;
+    InterstitialAd interstitial;
 
 
-    private void RequestInitAd()
+    private void RequestInterstitial()
     {
         AdRequest request = new AdRequest.Builder().Build();
-        Init = new InterstitialAd(InterstialID);
-        Init.LoadAd(request);
+        interstitial = new InterstitialAd(InterstialID);
+        interstitial.LoadAd(request);
 
     }
     /// <summary>
@@ -70,10 +70,10 @@ public class AdManager : MonoBehaviour
     /// </summary>
     public void ShowInterstial()
     {
-        if (Init.IsLoaded())
+        if (interstitial.IsLoaded())
         {
-            Init.Show();
-            RequestInitAd();
+            interstitial.Show();
+            RequestInterstitial();
         }
     }
 
@@ -106,7 +106,7 @@ public class AdManager : MonoBehaviour
     /// <summary>
     /// Timing is a delay in seconds from now.
     /// </summary>
-    public void SendNot(int Timing)
+    public void SendNotification(int Timing)
     {
         NotificationManager.SendWithAppIcon(TimeSpan.FromSeconds(Timing), "Multi Level Car Parking", "Come back! Your energy is full", new Color(0, 0.6f, 1), NotificationIcon.Bell);
     }

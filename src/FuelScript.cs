@@ -101,7 +101,7 @@ public class FuelScript : MonoBehaviour {
 		// With the fuel already full there is nothing to come back for, so no reminder is sent.
 		if(TimeToFull > 0)
 		{
-			FindObjectOfType<AdManager>().SendNot(TimeToFull);
+			FindObjectOfType<AdManager>().SendNotification(TimeToFull);
 		}
 	}
 
@@ -110,7 +110,7 @@ public class FuelScript : MonoBehaviour {
 		PlayerPrefs.SetInt("GoToLvl",0);
 		if(pauseStatus && TimeToFull > 0)
 		{
-			FindObjectOfType<AdManager>().SendNot(TimeToFull);
+			FindObjectOfType<AdManager>().SendNotification(TimeToFull);
 		}
 		Debug.Log("Pause Status= "+ pauseStatus);
 	}
