@@ -52,7 +52,7 @@ namespace Facebook.Unity.Example
             GUILayout.Label(LastResponse);
         }
 
-        protected bool Button(string label, params object[] options) => GUILayout.Button(label);
+        protected bool Button(string label) => GUILayout.Button(label);
 
         protected void LabelAndTextField(string label, ref string text)
         {

@@ -7,14 +7,10 @@ namespace Facebook.Unity.Example
     {
         private string payProduct = string.Empty;
 
-        public Pay()
-        {
-        }
-
         protected override void GetGui()
         {
             this.LabelAndTextField("Product: ", ref this.payProduct);
-            if (base.Button("Call Pay", new object[0]))
+            if (this.Button("Call Pay"))
             {
                 this.CallFBPay();
             }
@@ -23,8 +19,7 @@ namespace Facebook.Unity.Example
 
         private void CallFBPay()
         {
-            FacebookDelegate<IPayResult> callback = new FacebookDelegate<IPayResult>(this.HandleResult);
-            FB.Canvas.Pay(this.payProduct, "purchaseitem", 1, null, null, null, null, null, callback);
+            FB.Canvas.Pay(this.payProduct, "purchaseitem", 1, null, null, null, null, null, this.HandleResult);
         }
     }
 }
