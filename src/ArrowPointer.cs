@@ -36,13 +36,13 @@ public class ArrowPointer : MonoBehaviour {
 		{
 				path = new NavMeshPath();
 
-				Agent.CalculatePath(finishPoint.transform.position,path);
+				Agent.CalculatePath(finishPoint.position,path);
 
 				// corners[0] is the agent's own position, so corner 1 is the next turn along the
 				// path toward the finish. With no path, or none left to go, the arrow keeps its way.
 				if(path.corners.Length > 1)
 				{
-				temp = new Vector3(path.corners[1].x,path.corners[1].y,path.corners[1].z);
+				temp = path.corners[1];
 
 				transform.LookAt(temp);
 				}

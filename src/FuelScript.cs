@@ -121,19 +121,17 @@ public class FuelScript : MonoBehaviour {
 		TimeToFull = (maxFuel-Fuel)*5*60;
 
 
+		// The fuel UI exists only in scene 0, so it is looked up again each frame while that
+		// scene is loaded.
+		if(Application.loadedLevel == 0)
 		{
-			// The fuel UI exists only in scene 0, so it is looked up again each frame while that
-			// scene is loaded.
-			if(Application.loadedLevel == 0)
-			{
-				FuelText = GameObject.Find("FuelText").GetComponent<Text>();
-				FuelBar  = GameObject.Find("Fuel Bar").GetComponent<Image>();
+			FuelText = GameObject.Find("FuelText").GetComponent<Text>();
+			FuelBar  = GameObject.Find("Fuel Bar").GetComponent<Image>();
 
-				FuelText.text = Fuel.ToString();
-				FuelBar.fillAmount = (float)Fuel/(float)maxFuel;
+			FuelText.text = Fuel.ToString();
+			FuelBar.fillAmount = (float)Fuel/maxFuel;
 
 
-			}
 		}
 
 

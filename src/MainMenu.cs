@@ -56,7 +56,7 @@ public class MainMenu : MonoBehaviour
             playBtnPointer.SetActive(true);
             LeanTween.scaleX(playBtnPointer, 1.2f, 0.5f).setLoopPingPong();
             LeanTween.scaleY(playBtnPointer, 1.2f, 0.5f).setLoopPingPong();
-            MoreGames.GetComponent<Button>().enabled = false;
+            MoreGames.enabled = false;
         }
 
 

@@ -17,7 +17,6 @@ public class RotationScript : MonoBehaviour
     /// </summary>
     void OnMouseDrag()
     {
-        float rotY = (Input.GetAxis("Mouse X") * rotSpeed) * Mathf.Deg2Rad;
         float rotX = (Input.GetAxis("Mouse Y") * rotSpeed) * Mathf.Deg2Rad;
 
         transform.RotateAround(Vector3.right, rotX);

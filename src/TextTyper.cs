@@ -24,7 +24,7 @@ public class TextTyper : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.8f);
 
-        foreach (char letter in message.ToCharArray())
+        foreach (char letter in message)
         {
             textComp.text = textComp.text + letter;
             yield return 0;

@@ -51,10 +51,6 @@ public class TranslateAPI : MonoBehaviour
         LanguageShortCodes.Add("Ukrainian", "uk");
 
         checkLang();
-
-        foreach (KeyValuePair<string, string> entry in LanguageShortCodes)
-        {
-        }
     }
 
     public void checkLang()
